@@ -309,7 +309,7 @@ namespace CSMapTools
         private void bw1_DoWork(object sender, DoWorkEventArgs e)
         {
             updateState = 0;
-            string pageUrl = "https://tutorials.example/p/index";
+            string pageUrl = MapToolsSettings.Default.siteUrl + "/p/index";
             HtmlNodeCollection nodes = ParseHtml(pageUrl, "//article[@class='_2rhmJa']/p/a");
             if (nodes != null)
             {
@@ -330,7 +330,7 @@ namespace CSMapTools
                 var itemFooter = new ListViewItem();
                 itemFooter.Text = "更多教程...";
                 aItem.Add(itemFooter);
-                aUrl.Add("https://tutorials.example/c/collection");
+                aUrl.Add(MapToolsSettings.Default.siteUrl + "/c/collection");
             }
         }
 
@@ -366,7 +366,7 @@ namespace CSMapTools
         private void bw2_DoWork(object sender, DoWorkEventArgs e)
         {
             updateState = 0;
-            string pageUrl = "https://tutorials.example/c/collection";
+            string pageUrl = MapToolsSettings.Default.siteUrl + "/c/collection";
             HtmlNodeCollection nodes = ParseHtml(pageUrl, "//div[@class='description js-description']/p");
             if (nodes != null)
             {

@@ -22,5 +22,15 @@ namespace CSMapTools.Properties
             get { return (Primary)this["color"]; }
             set { this["color"] = value; }
         }
+
+        /// <summary>
+        /// Address of the tutorials site, without a trailing slash; App.config can point it elsewhere.
+        /// </summary>
+        [ApplicationScopedSetting]
+        [DefaultSettingValue("https://tutorials.example")]
+        public string siteUrl
+        {
+            get { return (string)this["siteUrl"]; }
+        }
     }
 }

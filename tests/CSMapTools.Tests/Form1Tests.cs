@@ -1,9 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using CSMapTools;
@@ -21,6 +25,7 @@ namespace CSMapTools.Tests
         private readonly string oldDirectory = Environment.CurrentDirectory;
         private readonly string workDirectory = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         private readonly Form1 form = new Form1();
+        private readonly HttpListener site = new HttpListener();
 
         public Form1Tests()
         {
@@ -34,6 +39,7 @@ namespace CSMapTools.Tests
         {
             foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
                 open.Close();
+            site.Close();
             Environment.CurrentDirectory = oldDirectory;
             Directory.Delete(workDirectory, true);
         }
@@ -69,7 +75,7 @@ namespace CSMapTools.Tests
             {
                 timer.Tick += (s, e) =>
                 {
-                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form);
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
                     if (box == null)
                         return;
                     timer.Stop();
@@ -99,6 +105,51 @@ namespace CSMapTools.Tests
             File.WriteAllText(file, "#!/bin/sh\ntouch started\n");
             Process.Start("chmod", "+x \"" + file + "\"").WaitForExit();
             return Path.Combine(workDirectory, "started");
+        }
+
+        private static string FreeAddress()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return "http://127.0.0.1:" + port;
+        }
+
+        /// <summary>
+        /// Answers every request with the body as a text/html page and points siteUrl at it.
+        /// </summary>
+        private void ServeSite(string body)
+        {
+            string address = FreeAddress();
+            MapToolsSettings.Default["siteUrl"] = address;
+            site.Prefixes.Add(address + "/");
+            site.Start();
+            byte[] page = Encoding.UTF8.GetBytes("<html><body>" + body + "</body></html>");
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        HttpListenerContext context = site.GetContext();
+                        context.Response.ContentType = "text/html; charset=utf-8";
+                        context.Response.OutputStream.Write(page, 0, page.Length);
+                        context.Response.Close();
+                    }
+                }
+                catch (Exception)
+                {
+                    // The listener was closed.
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        private PopupForm WaitForPopup()
+        {
+            PopupForm popup = null;
+            WaitFor(() => (popup = Application.OpenForms.OfType<PopupForm>().FirstOrDefault()) != null);
+            return popup;
         }
 
         [Fact]
@@ -166,6 +217,47 @@ namespace CSMapTools.Tests
             MapToolsSettings.Default.Reload();
             Assert.Equal(pick.BackColor, new ColorScheme(MapToolsSettings.Default.color, MapToolsSettings.Default.color, MapToolsSettings.Default.color, Accent.Orange200, TextShade.WHITE).PrimaryColor);
             skin.Close();
+            Assert.True(form.Enabled);
+        }
+
+        [Fact]
+        public void TutorialsListWebLinksThenFooter()
+        {
+            ServeSite("<article class='_2rhmJa'><p><a href='/p/a'>甲</a></p><p><a href='b'>乙</a></p><p><a href='mailto:x@example.com'>丙</a></p><p><a href='https://other.example/c'>丁</a></p></article>");
+            Field<MaterialTabControl>("materialTabControl1").SelectedIndex = 2;
+            var list = Field<MaterialListView>("materialListView3");
+            WaitFor(() => list.Items.Count > 0);
+            string address = MapToolsSettings.Default.siteUrl;
+            Assert.Equal(new[] { "甲", "乙", "丁", "更多教程..." }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+            Assert.Equal(new[] { address + "/p/a", address + "/p/b", "https://other.example/c", address + "/c/collection" }, Field<List<string>>("aUrl"));
+            Assert.False(Field<MaterialLabel>("mLabel1").Visible);
+        }
+
+        [Fact]
+        public void FailedFetchKeepsWindowDisabledUntilPopupButton()
+        {
+            MapToolsSettings.Default["siteUrl"] = FreeAddress();
+            Field<MaterialTabControl>("materialTabControl1").SelectedIndex = 2;
+            PopupForm popup = WaitForPopup();
+            Assert.Equal("更新错误，请确认网络已打开！", popup.lb.Text);
+            Assert.Empty(Field<MaterialListView>("materialListView3").Items);
+            Assert.False(form.Enabled);
+            popup.btn1.PerformClick();
+            Assert.True(form.Enabled);
+        }
+
+        [Theory]
+        [InlineData("1.4 https://tutorials.example/p/update", "检查到新版本，是否更新？")]
+        [InlineData("1.3 https://tutorials.example/p/update", "已是最新版本！")]
+        [InlineData("1.4 mailto:author@example.com", "更新错误，请确认网络已打开！")]
+        public void UpdateCheckComparesVersions(string description, string message)
+        {
+            ServeSite("<div class='description js-description'><p>" + description + "</p></div>");
+            ClickRow("materialListView4", 1);
+            PopupForm popup = WaitForPopup();
+            Assert.Equal(message, popup.lb.Text);
+            Assert.False(form.Enabled);
+            (popup.btn2.Visible ? popup.btn2 : popup.btn1).PerformClick();
             Assert.True(form.Enabled);
         }
     }
