@@ -10,7 +10,6 @@ using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using CSMapTools;
 using CSMapTools.Properties;
 using MaterialSkin;
 using MaterialSkin.Controls;
@@ -49,9 +48,18 @@ namespace CSMapTools.Tests
             return (T)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
-        private static void Click(Control control)
+        /// <summary>
+        /// Raises a control's event (OnClick, OnMouseEnter, ...) as the user's mouse does.
+        /// </summary>
+        private static void Raise(Control control, string handler)
         {
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+            typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        private static Color SavedColour()
+        {
+            Primary color = MapToolsSettings.Default.color;
+            return new ColorScheme(color, color, color, Accent.Orange200, TextShade.WHITE).PrimaryColor;
         }
 
         /// <summary>
@@ -62,7 +70,7 @@ namespace CSMapTools.Tests
             var view = Field<MaterialListView>(list);
             Field<MaterialTabControl>("materialTabControl1").SelectedTab = (TabPage)view.Parent;
             view.Items[row].Selected = true;
-            Click(view);
+            Raise(view, "OnClick");
         }
 
         /// <summary>
@@ -159,7 +167,7 @@ namespace CSMapTools.Tests
             Assert.Equal("CS地图制作工具", form.Text);
             Assert.Equal(new[] { " 起源", "金源", "教程", "关于" }, tabs.TabPages.Cast<TabPage>().Select(p => p.Text));
             Assert.Equal(0, tabs.SelectedIndex);
-            Assert.Equal(new ColorScheme(MapToolsSettings.Default.color, MapToolsSettings.Default.color, MapToolsSettings.Default.color, Accent.Orange200, TextShade.WHITE).PrimaryColor, form.SkinManager.ColorScheme.PrimaryColor);
+            Assert.Equal(SavedColour(), form.SkinManager.ColorScheme.PrimaryColor);
             foreach (string name in new[] { "materialListView1", "materialListView2", "materialListView3", "materialListView4" })
             {
                 var list = Field<MaterialListView>(name);
@@ -199,23 +207,23 @@ namespace CSMapTools.Tests
         public void ThemeIconSwapsOnHover()
         {
             var label = Field<MaterialLabel>("skinLabel");
-            typeof(Control).GetMethod("OnMouseEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(label, new object[] { EventArgs.Empty });
+            Raise(label, "OnMouseEnter");
             Assert.Equal(Resources.theme_p.GetPixel(0, 0), ((Bitmap)label.Image).GetPixel(0, 0));
-            typeof(Control).GetMethod("OnMouseLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(label, new object[] { EventArgs.Empty });
+            Raise(label, "OnMouseLeave");
             Assert.Equal(Resources.theme_n.GetPixel(0, 0), ((Bitmap)label.Image).GetPixel(0, 0));
         }
 
         [Fact]
         public void PickedColourRecoloursAndIsSaved()
         {
-            Click(Field<MaterialLabel>("skinLabel"));
+            Raise(Field<MaterialLabel>("skinLabel"), "OnClick");
             Assert.False(form.Enabled);
             SkinForm skin = Application.OpenForms.OfType<SkinForm>().Single();
             Button pick = skin.Controls[0].Controls.OfType<Button>().First(b => b.BackColor != form.SkinManager.ColorScheme.PrimaryColor);
             pick.PerformClick();
             Assert.Equal(pick.BackColor, form.SkinManager.ColorScheme.PrimaryColor);
             MapToolsSettings.Default.Reload();
-            Assert.Equal(pick.BackColor, new ColorScheme(MapToolsSettings.Default.color, MapToolsSettings.Default.color, MapToolsSettings.Default.color, Accent.Orange200, TextShade.WHITE).PrimaryColor);
+            Assert.Equal(pick.BackColor, SavedColour());
             skin.Close();
             Assert.True(form.Enabled);
         }
