@@ -246,16 +246,17 @@ namespace CSMapTools
             //2、将资源流保存到字节数组中  
             byte[] buffer = new byte[stream.Length];
             stream.Read(buffer, 0, (int)stream.Length);
+            stream.Close();
             FileStream fileStream = null;
             try
             {
                 //3、将字节数组保存到文件中  
-                fileStream = new FileStream(outputFile, FileMode.OpenOrCreate);
+                fileStream = new FileStream(outputFile, FileMode.Create);
                 fileStream.Write(buffer, 0, buffer.Length);
             }
             catch
             {
-
+                throw;
             }
             finally
             {
@@ -393,6 +394,8 @@ namespace CSMapTools
         {
             PopupForm form = new PopupForm();
             this.Enabled = false;
+            if (e.Error != null)
+                updateState = 2;
             if (updateState == 0)
             {
                 form.lb.Text = "已是最新版本！";
