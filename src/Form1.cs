@@ -254,10 +254,6 @@ namespace CSMapTools
                 fileStream = new FileStream(outputFile, FileMode.Create);
                 fileStream.Write(buffer, 0, buffer.Length);
             }
-            catch
-            {
-                throw;
-            }
             finally
             {
                 if (fileStream != null)
