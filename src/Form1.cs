@@ -316,9 +316,8 @@ namespace CSMapTools
                     Uri link;
                     if (!TryGetWebUri(pageUrl, href, out link))
                         continue;
-                    string text = it.InnerText;
                     var item = new ListViewItem();
-                    item.Text = text;
+                    item.Text = it.InnerText;
                     aItem.Add(item);
                     aUrl.Add(link.AbsoluteUri);
                 }
